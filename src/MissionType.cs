@@ -1,0 +1,9 @@
+/// <summary>
+/// Kinds of mission goal a player can complete.
+/// </summary>
+public enum MissionType
+{
+    SingleRun,
+    TotalMeter,
+    FishesSingleRun
+}
