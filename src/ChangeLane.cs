@@ -27,7 +27,7 @@ public class ChangeLane : MonoBehaviour
         transform.position = new Vector3(newLane, transform.position.y, transform.position.z);
     }
 
-    private void OnColliderEnter(Collision other)
+    private void OnCollisionEnter(Collision other)
     {
         if (isCoin && other.gameObject.CompareTag("obstacle"))
         {
