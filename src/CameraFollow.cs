@@ -44,7 +44,7 @@ public class CameraFollow : MonoBehaviour
             float x = (Random.value - 0.5f) * currentMagnitude * positionStrength;
             float z = (Random.value - 0.5f) * currentMagnitude;
 
-            transform.localPosition = new Vector3(x, z, 0);
+            transform.localPosition = inicialPos + new Vector3(x, z, 0);
             
             elapsed += Time.deltaTime;
 

@@ -89,6 +89,7 @@ public class JobTests
             Engine.Frame(0.25f);
             Vector3 p = cam.transform.localPosition;
             Assert.Equal(frame - 6, p.z);
+            Assert.True(System.Math.Abs(p.y - 0.8f) <= 0.5f);
             Assert.Equal(frame == 4, p.x == 0 && p.y == 0.8f);
         }
     }
