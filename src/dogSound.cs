@@ -20,9 +20,7 @@ public class dogSound : MonoBehaviour
             {
                 // The integer overload excludes Count, so any clip can be picked; buzinas must not
                 // be empty.
-                int random = Random.Range(0, buzinas.Count);
-                AudioClip clip = buzinas[random];
-                buzina.clip = clip;
+                buzina.clip = buzinas[Random.Range(0, buzinas.Count)];
                 buzina.Play();
             }
 
