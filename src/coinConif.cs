@@ -16,10 +16,10 @@ public class coinConif : MonoBehaviour
         // frame.
         coinHud = GameObject.Find("obgHUDCoin").transform;
         // Moves 25 units per second toward the HUD while the scale decays toward zero.
-        transform.position = Vector3.MoveTowards(transform.position, new Vector3(coinHud.transform.position.x,coinHud.transform.position.y,coinHud.transform.position.z), Time.deltaTime * 25);
-        transform.localScale = Vector3.Lerp(transform.localScale, new Vector3(0,0,0), Time.deltaTime * 3.5f);
+        transform.position = Vector3.MoveTowards(transform.position, coinHud.position, Time.deltaTime * 25);
+        transform.localScale = Vector3.Lerp(transform.localScale, Vector3.zero, Time.deltaTime * 3.5f);
         // Destroyed within 0.5 units, since exact arrival isn't awaited.
-        if(Vector3.Distance(transform.position, coinHud.transform.position) <= 0.5f)
+        if(Vector3.Distance(transform.position, coinHud.position) <= 0.5f)
         {
             Destroy(gameObject);
         }
