@@ -25,13 +25,12 @@ public class CameraFollow : MonoBehaviour
     private void LateUpdate()
     {
         // Only z follows the player, so lane changes never move the camera sideways.
-        Vector3 newCameraPosition = new Vector3(transform.position.x,transform.position.y,player.position.z + offset.z);
-        transform.position = newCameraPosition;
+        transform.position = new Vector3(transform.position.x,transform.position.y,player.position.z + offset.z);
     }
 
-    public void callShake(float d, float s)
+    public void callShake(float duration, float positionStrength)
     {
-        StartCoroutine(CameraShakeCoroutine(d, s));
+        StartCoroutine(CameraShakeCoroutine(duration, positionStrength));
     }
     
     private IEnumerator CameraShakeCoroutine(float duration, float positionStrength)
@@ -42,9 +41,9 @@ public class CameraFollow : MonoBehaviour
         while (elapsed < duration)
         {
             float x = (Random.value - 0.5f) * currentMagnitude * positionStrength;
-            float z = (Random.value - 0.5f) * currentMagnitude;
+            float y = (Random.value - 0.5f) * currentMagnitude;
 
-            transform.localPosition = inicialPos + new Vector3(x, z, 0);
+            transform.localPosition = inicialPos + new Vector3(x, y, 0);
             
             elapsed += Time.deltaTime;
 
